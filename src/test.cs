@@ -1,0 +1,720 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Outlook;
+using Microsoft.Office.Tools.Outlook;
+using Exception = System.Exception;
+using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
+using System.Collections;
+using System.Net;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System.Text.RegularExpressions;
+using System.Globalization;
+
+
+namespace Cynebex
+{
+    public class Website : IDisposable
+    {
+        private bool _disposed = false;
+        [JsonProperty("0")]
+        public int Trust { get; set; }
+        [JsonProperty("1")]
+        public int TrustConfidence { get; set; }
+        [JsonProperty("target")]
+        public string Target { get; set; }
+        [JsonProperty("categories")]
+        public Dictionary<string, int> Categories { get; set; }
+        [JsonProperty("CategoriesTrust")] 
+        public int CategoriesTrust { get; set; }
+        [JsonProperty("CategoriesConfidence")]
+        public int CategoriesConfidence { get; set; }
+        [JsonProperty("blacklists")]
+        public Dictionary<string, int> Blacklists { get; set; }
+        [JsonProperty("Blacklist")] 
+        public string Bl { get; set; }
+        [JsonProperty("Timestamp")]
+        public int Ts { get; set; }
+        
+        public void Dispose()
+        {
+            // Dispose(true) resets fields once; _disposed makes repeat calls do nothing.
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (!_disposed)
+           {
+                if (disposing)
+                {
+                    // Release your managed resources here (none).
+                    Trust = 0;
+                    TrustConfidence = 0;
+                    Target = string.Empty;
+                }
+               _disposed = true;
+            }
+        }
+
+    }
+    public partial class ThisAddIn
+    {
+        #region debug
+
+        internal static int DebugThisAddInStartup;
+        internal static int DebugCurrentExplorerEvent;
+        internal static int DebugChangeMailToHtml;
+        internal static int DebugGetUrLsStart;
+        internal static int DebugGetURLsLoop;
+        internal static int DebugGetUrLSEnd ;
+        internal static int DebugSendUrLtoWot;
+        internal static int DebugWoTReplyParse;
+        internal static int DebugParseJsonStart;
+        internal static int DebugParseJsonEnd;
+        internal static int DebugColorTextStart;
+        internal static int DebugColorTextEnd;
+        internal static int DebugSiteTrustAlgorithmStart;
+        internal static int DebugSiteTrustAlgorithmSwitch;
+        internal static int DebugSiteTrustAlgorithmEnd;
+     
+        #endregion
+
+    internal Microsoft.Office.Interop.Outlook.MailItem TheCurrentMailitem;
+    internal List<string> CurrentUrls;
+    internal List<string> HrefAttributes;
+    internal List<string> InnerHtml;    
+    internal bool MessageBoxFlag { get; set; } 
+    internal MailItem MailItem { get; set; }
+    internal string _myMail;
+    internal string fc { get; set; }
+    internal string Jresults { get; set; }
+    internal string CurrentEmail { get; set; }
+    internal int Tags { get; set; }
+    internal int Tags2 { get; set; }
+    internal bool BL { get; set; }
+    internal bool CT { get; set; }
+    internal float CTI { get; set; }
+
+    internal bool Flag { get; set; }
+   
+    public Website Ws { get; set; }
+    private Explorer _currentExplorer;
+    internal string CurrentUrl { get; set; }
+    internal string CurrentInnerHtml { get; set; }
+    internal bool UrLsSentToWot { get; set; }
+
+
+        private void CurrentExplorer_Event()
+        {
+            CurrentUrls.Clear();
+            HrefAttributes.Clear();
+            InnerHtml.Clear();
+            CurrentInnerHtml = "";
+            CurrentUrl = "";
+         
+            try
+            {
+                // Outlook selection collections are 1-based, so index 1 is the first selected
+                // item.
+                if (Application.ActiveExplorer().Selection.Count > 0)
+                {
+                    Object selObject = Application.ActiveExplorer().Selection[1];
+                    if (selObject is MailItem)
+                    {
+                        DebugCurrentExplorerEvent ++;
+                        TheCurrentMailitem = selObject as Microsoft.Office.Interop.Outlook.MailItem;
+
+                        _myMail = TheCurrentMailitem.HTMLBody;
+
+                        ChangeMailToHtml(_myMail);
+
+                    }
+
+                }
+            }
+            catch (Exception e)
+            {
+                string errorStatus = e.Message;
+                throw new Exception("Additional information...", e);
+            }
+
+        }
+
+        private void ChangeMailToHtml(String mail)
+        {
+            var doc = new HtmlDocument {OptionFixNestedTags = true};
+            try
+            {
+                doc.LoadHtml(_myMail);
+                // SelectNodes returns null when nothing matches, so a mail with no links throws
+                // here rather than skipping.
+                if (doc.DocumentNode.SelectNodes("//a[@href]").Count > 0)
+                {
+                    DebugChangeMailToHtml ++;
+                    GetUrLs(doc);
+                }
+            }
+            catch (Exception e)
+            {
+                string errorStatus = e.Message;
+                throw new Exception(" Exception in ChangeMailToHtml...",e);
+            }
+
+        }
+
+        private bool GetUrLs(HtmlDocument doc)
+        {
+            
+            DebugGetUrLsStart ++;
+
+            try
+            {
+                var parseerror = new ArrayList();
+
+                if (doc.ParseErrors != null && doc.ParseErrors.Any())
+                {
+
+                    foreach (var err in doc.ParseErrors)
+                    {
+                        parseerror.Add(err.ToString());
+                    }
+                }
+                var linkcount = 0;
+
+                if (doc.DocumentNode.SelectNodes("//a[@href]").Count() != 0)
+                {
+                    foreach (HtmlNode link in doc.DocumentNode.SelectNodes("//a[@href]"))
+                   {
+                       HtmlAttribute currentHrefValue = link.Attributes["href"];
+
+                       DebugGetURLsLoop ++;
+
+                        // A relative or malformed href throws UriFormatException here, which ends
+                        // the whole scan and leaves the three lists and CurrentUrl null, so the
+                        // next CurrentExplorer_Event call will throw when it clears them.
+                        var val = new Uri(currentHrefValue.Value.ToString(CultureInfo.InvariantCulture));
+
+                       // GetLeftPart(UriPartial.Path) drops the query and fragment; only the host
+                       // is kept for the lookup.
+                       var url = new Uri(val.GetLeftPart(UriPartial.Path));
+                       
+                       CurrentUrl = url.ToString();
+
+                        if (CurrentUrl != null)
+                        {
+                            // Hosts are added once per link, so repeated links give duplicate
+                            // hosts in the request.
+                            CurrentUrls.Add(url.Host);
+                        }
+
+                        CurrentInnerHtml = link.InnerHtml;
+                        
+                        InnerHtml.Add(CurrentInnerHtml);
+                        HrefAttributes.Add(currentHrefValue.Value);
+                   }
+                }
+
+                DebugGetUrLSEnd ++;
+
+                Tags = CurrentUrls.Count;
+                Tags2 = HrefAttributes.Count;
+                    
+                if(Tags > 0)
+                {
+                    // UrLsSentToWot is set true after the first successful request and is only
+                    // cleared at the start of SendUrLtoWot, so later selections skip the lookup.
+                    if(!UrLsSentToWot)
+                    {
+                        if (SendUrLtoWot(CurrentUrls) != true)
+                        {
+                            MessageBox.Show("Web Service is temporarily unavailable.\r\n                                         Please ensure that you have internet connectivity");
+                        }
+                    }
+                 }              
+            }
+
+            catch (UriFormatException e)
+            {
+                string errorStatus = e.Message;
+                CurrentUrl = null;
+                InnerHtml = null;
+                HrefAttributes = null;
+                return false;
+            }
+
+            catch (Exception e)
+            {
+                string errorStatus = e.Message;
+                return false;
+            }
+
+           return true;
+
+        }
+
+        private bool SendUrLtoWot(IEnumerable<string> hreftags)
+        {
+
+            DebugSendUrLtoWot ++;
+            
+            // Cleared first so that a failed request, which throws below, leaves the flag false.
+            UrLsSentToWot = false;
+
+            fc = "00ff00";
+
+            //*****Send to WoT and Get JSON
+            Request r = new Request();
+
+            var sb = new StringBuilder();
+            foreach (var item in CurrentUrls)
+            {
+                // Hosts are joined with a trailing slash each, e.g. "a.com/b.org/", the separator
+                // the hosts parameter is built with here.
+                sb.Append(item).Append("/");
+            }
+
+            r.hosts = sb.ToString();
+            r.callback = "process";
+            r.key = "YOUR_WOT_API_KEY";
+
+            string url = "http://api.mywot.com/0.4/public_link_json2?hosts=" + r.hosts +
+                "&callback=" + r.callback + "&key=" + r.key;
+
+            try
+            {
+
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
+
+                httpWebRequest.ContentType = "application/json";
+                httpWebRequest.Method = "GET";
+
+                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+
+                using (StreamReader streamReader = new StreamReader(httpResponse.GetResponseStream()))
+                {
+                    var result = streamReader.ReadToEnd();
+                    // The reply is wrapped as a JSONP call to the callback set in the request;
+                    // dropping the first 8 characters and the last one leaves the bare JSON
+                    // object. With callback "process", "process({...})" keeps only "{...}".
+                    // Changing the callback name changes the prefix length this relies on.
+                    Jresults = result.Substring(8, result.Length - 9);
+
+                    JsonTextReader reader = new JsonTextReader(new StringReader(Jresults));
+
+                    WoTReplyParse(Jresults);
+                }
+            }
+
+            catch (WebException eW)
+            {
+                MessageBox.Show(eW.ToString());
+                throw new Exception("Error in SendURLtoWOT Method...", eW);
+            }
+
+            UrLsSentToWot = true;
+            return true;
+
+        }
+           
+        public void WoTReplyParse(String jresults)
+        {
+            
+            DebugWoTReplyParse++;
+
+            try
+            {
+                List<string> ScrubbedJson = new List<string>();
+              
+                var list = new List<JToken>();
+
+               string json = Jresults;
+
+                var parsedJson = JToken.Parse(json);
+
+                foreach (JToken j in parsedJson.Children())
+                {
+                    // JProperty is a JToken that represents property in a JObject
+                    var jProp = j as JProperty;
+                    if (jProp != null)
+                    {
+                        ScrubbedJson.Add(j.ToString());          
+                        list.Add(j);
+                    }
+                }
+
+                ParseJson(ScrubbedJson);
+
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.ToString());
+                throw new Exception("Error in JsonParse Method...",e);
+            }
+        }
+
+        
+        private void ParseJson( List<string> list)
+        {
+         
+            // One Website instance is reused for every host, so fields not overwritten for a host
+            // keep the previous host's values, for example Trust when the "0" entry is absent.
+            Website website = new Website();
+
+            DebugParseJsonStart++;
+
+            try
+            {
+                Dictionary<Int32, int> categories = new Dictionary<int, int>();
+                Dictionary<string, int> blacklist = new Dictionary<string, int>();
+
+                foreach (string item in list)
+                {
+                    // CT and BL are instance flags read by SiteTrustAlgorithm, so they must be
+                    // reset before each host or a previous host's result would apply to this one.
+                    CT = false;         //for each web we need to clear this flage
+                    BL = false;         //for each web we need to clear this flage
+
+                    categories = new Dictionary<Int32, int>();
+                    blacklist = new Dictionary<string, int>();
+
+                    var currentUrlJson = item;
+
+                    //begin split target from category value for scan
+
+                    var s = Regex.Split(currentUrlJson, "\r\n");
+
+                   var charcount = s[0].Length; 
+                   // The first line of each property text is its quoted name followed by a colon,
+                   // a space and an opening brace, so cutting the leading quote and the last four
+                   // characters leaves the bare host used as the key below. This depends on
+                   // Json.NET's indented ToString layout with "\r\n" line breaks.
+                   var target = s[0].Substring(1, charcount - 5);
+
+                    // A JProperty's text is "name": {...}, not a full object, so it is wrapped in
+                    // braces to make it parseable by JObject.Parse.
+                    var scanMe = "{ " + currentUrlJson + " }";
+
+                    //end
+
+                    var output = JsonConvert.SerializeObject(scanMe);
+
+                    JObject json = JObject.Parse(scanMe);
+                  
+
+                    JToken first = json.First;
+                  
+                     JObject secondJson = json[target].Value<JObject>();
+
+
+                    var targetProperty = secondJson["target"];
+                    website.Target = targetProperty.ToString();   //name of the JSON in WOT
+                    var trust = secondJson["0"];
+                    if (trust != null)
+                    {
+                        // The "0" entry is an array of trust then confidence; both are expected in
+                        // the 0 to 100 range used by SiteTrustAlgorithm.
+                        var secondArray = trust[0];
+                        var thirdArray = trust[1];
+                        website.Trust = Convert.ToInt32(secondArray);  // WebSite.Trust
+                        website.TrustConfidence = Convert.ToInt32(thirdArray);
+                    }
+
+                     var lastCategory = 0;
+
+                     // The whole property text is searched, so a host or target containing the
+                     // word "categories" also sets CT even when the entry has no such field;
+                     // secondJson["categories"] would then be null and ToString throws.
+                     if (scanMe.Contains("categories") == true)
+                    {
+                        CT = true;
+                        categories = JsonConvert.DeserializeObject<Dictionary<int, int>>(secondJson["categories"].ToString());
+
+                        bool lastvalue = categories.TryGetValue(categories.Count, out lastCategory);
+
+                        // Only the last pair in the dictionary survives these assignments, so the
+                        // category passed to SiteTrustAlgorithm is whichever key the dictionary
+                        // enumerates last.
+                        foreach (var element in categories)
+                        {
+                            website.CategoriesTrust = element.Key;
+                            website.CategoriesConfidence = element.Value;
+
+                        }
+                    }
+
+                    if (scanMe.Contains("blacklists") == true)
+                    {
+                        BL = true;
+                        int bltsCount = 0;
+                        var keys = new string[0];
+                        var values = new int[0];
+                      
+
+                        blacklist = JsonConvert.DeserializeObject<Dictionary<string, int>>(secondJson["blacklists"].ToString());
+                        website.Blacklists = blacklist;
+                        keys = new string[blacklist.Count];
+                        values = new int[blacklist.Count];
+
+                        bool lastvalue = website.Bl != null && blacklist.TryGetValue(website.Bl, out lastCategory);
+
+                        foreach (var element in blacklist)
+                        {
+                            keys[bltsCount] = element.Key;
+                            values[bltsCount] = element.Value;
+
+                            website.Bl = keys[bltsCount];
+                            website.Ts = values[bltsCount];
+
+                            bltsCount = bltsCount + 1;
+
+                        }
+                    }
+
+                    DebugParseJsonEnd ++;
+
+                    SiteTrustAlgorithm(website.CategoriesTrust, website.CategoriesConfidence);
+
+                
+                }    // ends foreach
+            }   // ends try
+
+         
+
+            catch (Exception e)
+            {
+
+                MessageBox.Show(e.ToString());
+                throw new Exception("Error in ParseList Method...", e);
+            }
+
+            
+
+        }
+
+        private void ColorText(string c1)
+        {
+            
+            DebugColorTextStart ++;
+
+            fc = "fffff0000";
+            var xInner = CurrentInnerHtml;   //this is the text with in the link
+            var xHref = CurrentUrl;          // the hrefr attribute assigned to the link
+            
+            // The colour attribute is the literal text "fc", not the value of the fc property.
+            CurrentInnerHtml = @"<font color=""fc""><b>" + CurrentInnerHtml + @"</b></font>";
+
+            int result;
+
+            // TryParse succeeds only if the wrapped markup is a number, which the added font tag
+            // prevents, so result stays 0 and the href replacement below is skipped.
+            Int32.TryParse(CurrentInnerHtml, out result);
+
+            if (Convert.ToBoolean(result))
+        {
+            CurrentUrl = @"<font color=""fc""><b>" + CurrentUrl + @"</b></font>";           
+                _myMail = _myMail.Replace(xHref, CurrentUrl);
+            }
+
+            
+            // String Replace changes every occurrence of the link text in the body, not just this
+            // link.
+            _myMail = _myMail.Replace(xInner, CurrentInnerHtml);
+            
+            DebugColorTextEnd++;
+
+            // Writing HTMLBody and saving persists the marking into the stored message itself.
+            TheCurrentMailitem.HTMLBody = _myMail;
+            TheCurrentMailitem.Save();
+
+        }
+
+        private bool SiteTrustAlgorithm(int cata , int confidence)
+         {
+
+             DebugSiteTrustAlgorithmStart ++;
+      
+             bool rbResult = false;
+
+             // A blacklist hit returns before the category scoring, so blacklisted hosts are never
+             // scored by category.
+             if (BL)
+             {
+
+                 fc = "ff0000";
+                 
+                 if (MessageBoxFlag)
+                 {
+                     MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                     
+                 }
+
+                 ColorText(CurrentInnerHtml);
+
+                 // Ws is the Website property, not the local instance filled in ParseJson; this
+                 // dereferences it and throws if it was never assigned.
+                 Ws.Dispose();
+
+                 return true;
+             }
+
+            if(CT == true)
+            {
+                // When Flag is false, CTI is not reset and keeps its value from the previous host.
+                if(Flag == true)
+                {
+                CTI = 0;
+
+                var logbase = 100 - Ws.Trust;
+                var mathconfidence = Ws.TrustConfidence / 100.0f;
+
+                // With Trust 20 and TrustConfidence 50, logbase is 80, mathconfidence is 0.5 and
+                // CTI becomes 50 - 40 = 10. Float division is used here so confidence below 100
+                // still counts.
+                CTI = 50 - (mathconfidence * logbase);
+                }
+                DebugSiteTrustAlgorithmSwitch ++;
+                switch (cata)
+                {
+
+                        //security threat
+                    case 101:
+                        // confidence and 100 are both int, so confidence / 100 is integer division
+                        // and is 0 for any confidence below 100; the subtraction only takes effect
+                        // at exactly 100 or above.
+                        CTI = CTI - (100 * (confidence / 100));
+
+                        fc = "ffff0000";
+                        if (MessageBoxFlag)
+                        {
+                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+
+
+                        }
+
+                       
+                        break;
+                    case 103:
+                        CTI = CTI - (100 * (confidence / 100));
+
+                        fc = "ffff0000";
+                        if (MessageBoxFlag)
+                        {
+                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+
+
+                        }
+
+                        
+                        break;
+                    case 205:
+                        CTI = CTI - (100 * (confidence / 100));
+
+                        fc = "ffff0000";
+                        if (MessageBoxFlag)
+                        {
+                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");                           
+                        }
+
+                        
+                        break;
+
+                    case 206:
+                        CTI = CTI - (100 * (confidence / 100));
+                        break;
+                    case 104:
+                        CTI = CTI - (100 * (confidence / 100));
+
+                        fc = "ffff0000";
+                        if (MessageBoxFlag)
+                        {
+                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+
+
+                        }
+
+                        
+                        break;
+                    case 105:
+                        CTI = CTI - (100 * (confidence / 100));
+
+                        fc = "ffff0000";
+                        if (MessageBoxFlag)
+                        {
+                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+
+
+                        }
+
+                       
+                        break;
+                        //warnings
+                    case 204:
+                    
+                        CTI = CTI - (50 * (confidence / 100));
+                    
+                        break;
+                    case 401:
+                        CTI = CTI - (25 * (confidence / 100));
+
+                        break;
+                    case 203:
+                    
+                        CTI = CTI - (50 * (confidence / 100));
+                   
+                        break;
+                    case 202:
+                        CTI = CTI - (50 * (confidence / 100));
+
+                        break;
+               
+                    case 303:
+                    
+                        CTI = CTI - (25 * (confidence / 100));
+                    
+                        break;
+                   
+                        //Safe
+                    case 501:
+                    
+                         CTI = CTI + (0 * (confidence / 100));
+                    
+                        break;
+              
+                }
+
+
+          }
+
+            DebugSiteTrustAlgorithmEnd++;
+            ColorText(CurrentInnerHtml);
+
+
+            return true;
+    }
+
+    public void DisplayMembers(List<string> hrefTags)
+        {
+            string resultValue = hrefTags.Aggregate(string.Empty, (current, s) => current + s.ToString(CultureInfo.InvariantCulture) + "\r\n");
+        }
+        
+     private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
+        {
+
+
+        }
+
+     private void InternalStartup()
+     {
+         this.Startup += new System.EventHandler(ThisAddIn_Startup);
+         this.Shutdown += new System.EventHandler(ThisAddIn_Shutdown);
+     }
+        
+    }
+}
