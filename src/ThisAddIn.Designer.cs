@@ -12,6 +12,14 @@ namespace Cynebex
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
         internal Microsoft.Office.Interop.Outlook.Application Application;
 
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
+        public ThisAddIn(Microsoft.Office.Tools.Outlook.Factory factory, System.IServiceProvider serviceProvider) :
+                base(factory, serviceProvider, "AddIn", "ThisAddIn")
+        {
+            Globals.Factory = factory;
+        }
+
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
@@ -144,5 +152,17 @@ namespace Cynebex
             this.CustomTaskPanes.Dispose();
             base.OnShutdown();
         }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
+    internal sealed partial class Globals
+    {
+        private Globals()
+        {
+        }
+
+        internal static ThisAddIn ThisAddIn { get; set; }
+
+        internal static Microsoft.Office.Tools.Outlook.Factory Factory { get; set; }
     }
 }

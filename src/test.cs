@@ -64,6 +64,12 @@ namespace Cynebex
         }
 
     }
+    public class Request
+    {
+        public string hosts { get; set; }
+        public string callback { get; set; }
+        public string key { get; set; }
+    }
     public partial class ThisAddIn
     {
         #region debug
@@ -704,6 +710,16 @@ namespace Cynebex
             string resultValue = hrefTags.Aggregate(string.Empty, (current, s) => current + s.ToString(CultureInfo.InvariantCulture) + "\r\n");
         }
         
+     private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            DebugThisAddInStartup ++;
+            CurrentUrls = new List<string>();
+            HrefAttributes = new List<string>();
+            InnerHtml = new List<string>();
+            _currentExplorer = Application.ActiveExplorer();
+            _currentExplorer.SelectionChange += new ExplorerEvents_10_SelectionChangeEventHandler(CurrentExplorer_Event);
+        }
+
      private void ThisAddIn_Shutdown(object sender, System.EventArgs e)
         {
 
