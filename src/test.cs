@@ -159,9 +159,8 @@ namespace Cynebex
             try
             {
                 doc.LoadHtml(_myMail);
-                // SelectNodes returns null when nothing matches, so a mail with no links throws
-                // here rather than skipping.
-                if (doc.DocumentNode.SelectNodes("//a[@href]").Count > 0)
+                // SelectNodes returns null when nothing matches, so a mail with no links is skipped.
+                if (doc.DocumentNode.SelectNodes("//a[@href]")?.Count > 0)
                 {
                     DebugChangeMailToHtml ++;
                     GetUrLs(doc);
