@@ -289,7 +289,8 @@ namespace Cynebex
             r.callback = "process";
             r.key = "YOUR_WOT_API_KEY";
 
-            string url = "http://api.mywot.com/0.4/public_link_json2?hosts=" + r.hosts +
+            // WOT_API_URL, where it is set, points the lookup at another server.
+            string url = (Environment.GetEnvironmentVariable("WOT_API_URL") ?? "http://api.mywot.com") + "/0.4/public_link_json2?hosts=" + r.hosts +
                 "&callback=" + r.callback + "&key=" + r.key;
 
             try
