@@ -124,6 +124,7 @@ namespace Cynebex
             InnerHtml.Clear();
             CurrentInnerHtml = "";
             CurrentUrl = "";
+            UrLsSentToWot = false;
          
             try
             {
@@ -202,8 +203,8 @@ namespace Cynebex
                        DebugGetURLsLoop ++;
 
                         // A relative or malformed href throws UriFormatException here, which ends
-                        // the whole scan and leaves the three lists and CurrentUrl null, so the
-                        // next CurrentExplorer_Event call will throw when it clears them.
+                        // the whole scan; the lists stay for the next CurrentExplorer_Event call
+                        // to clear.
                         var val = new Uri(currentHrefValue.Value.ToString(CultureInfo.InvariantCulture));
 
                        // GetLeftPart(UriPartial.Path) drops the query and fragment; only the host
@@ -233,8 +234,7 @@ namespace Cynebex
                     
                 if(Tags > 0)
                 {
-                    // UrLsSentToWot is set true after the first successful request and is only
-                    // cleared at the start of SendUrLtoWot, so later selections skip the lookup.
+                    // UrLsSentToWot is cleared on each selection, so each selected mail is looked up.
                     if(!UrLsSentToWot)
                     {
                         if (SendUrLtoWot(CurrentUrls) != true)
@@ -249,8 +249,6 @@ namespace Cynebex
             {
                 string errorStatus = e.Message;
                 CurrentUrl = null;
-                InnerHtml = null;
-                HrefAttributes = null;
                 return false;
             }
 
@@ -340,7 +338,7 @@ namespace Cynebex
               
                 var list = new List<JToken>();
 
-               string json = Jresults;
+               string json = jresults;
 
                 var parsedJson = JToken.Parse(json);
 
@@ -371,7 +369,7 @@ namespace Cynebex
          
             // One Website instance is reused for every host, so fields not overwritten for a host
             // keep the previous host's values, for example Trust when the "0" entry is absent.
-            Website website = new Website();
+            Website website = Ws = new Website();
 
             DebugParseJsonStart++;
 
@@ -386,6 +384,7 @@ namespace Cynebex
                     // reset before each host or a previous host's result would apply to this one.
                     CT = false;         //for each web we need to clear this flage
                     BL = false;         //for each web we need to clear this flage
+                    fc = "00ff00";
 
                     categories = new Dictionary<Int32, int>();
                     blacklist = new Dictionary<string, int>();
@@ -394,13 +393,13 @@ namespace Cynebex
 
                     //begin split target from category value for scan
 
-                    var s = Regex.Split(currentUrlJson, "\r\n");
+                    var s = Regex.Split(currentUrlJson, Environment.NewLine);
 
                    var charcount = s[0].Length; 
                    // The first line of each property text is its quoted name followed by a colon,
                    // a space and an opening brace, so cutting the leading quote and the last four
                    // characters leaves the bare host used as the key below. This depends on
-                   // Json.NET's indented ToString layout with "\r\n" line breaks.
+                   // Json.NET's indented ToString layout, whose line breaks are Environment.NewLine.
                    var target = s[0].Substring(1, charcount - 5);
 
                     // A JProperty's text is "name": {...}, not a full object, so it is wrapped in
@@ -418,6 +417,9 @@ namespace Cynebex
                   
                      JObject secondJson = json[target].Value<JObject>();
 
+
+                    // The link scored and coloured below is the one whose host this entry is for.
+                    CurrentInnerHtml = InnerHtml[CurrentUrls.IndexOf(target)];
 
                     var targetProperty = secondJson["target"];
                     website.Target = targetProperty.ToString();   //name of the JSON in WOT
@@ -509,12 +511,10 @@ namespace Cynebex
             
             DebugColorTextStart ++;
 
-            fc = "fffff0000";
             var xInner = CurrentInnerHtml;   //this is the text with in the link
             var xHref = CurrentUrl;          // the hrefr attribute assigned to the link
             
-            // The colour attribute is the literal text "fc", not the value of the fc property.
-            CurrentInnerHtml = @"<font color=""fc""><b>" + CurrentInnerHtml + @"</b></font>";
+            CurrentInnerHtml = @"<font color=""" + fc + @"""><b>" + CurrentInnerHtml + @"</b></font>";
 
             int result;
 
@@ -563,8 +563,7 @@ namespace Cynebex
 
                  ColorText(CurrentInnerHtml);
 
-                 // Ws is the Website property, not the local instance filled in ParseJson; this
-                 // dereferences it and throws if it was never assigned.
+                 // Ws is the Website that ParseJson fills.
                  Ws.Dispose();
 
                  return true;
