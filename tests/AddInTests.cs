@@ -1,4 +1,11 @@
-using Cynebex;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Tools.Outlook;
 using Xunit;
@@ -7,17 +14,60 @@ namespace Cynebex.Tests
 {
     public class AddInTests
     {
-        private readonly Application _outlook = new Application();
+        private readonly Microsoft.Office.Interop.Outlook.Application _outlook = new Microsoft.Office.Interop.Outlook.Application();
+
+        static AddInTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            new Thread(() => WotApi.Program.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("WOT_API_URL", "http://127.0.0.1:" + port);
+            for (var tries = 0; ; tries++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    return;
+                }
+                catch (SocketException) when (tries < 100)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
 
         private ThisAddIn Load()
         {
             return (ThisAddIn)AddInRuntime.Load(typeof(ThisAddIn).Assembly, _outlook);
         }
 
+        // Runs the action, closing each message box it shows, and returns the boxes' texts
+        // (under Mono a box keeps its text in the private field msgbox_text).
+        private static List<string> MessageBoxesShownBy(System.Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
         private MailItem Select(string htmlBody)
         {
             var mail = new MailItem { HTMLBody = htmlBody };
-            _outlook.ActiveExplorer().Select(mail);
+            Assert.Empty(MessageBoxesShownBy(() => _outlook.ActiveExplorer().Select(mail)));
             return mail;
         }
 
@@ -38,6 +88,42 @@ namespace Cynebex.Tests
 
             AddInRuntime.Unload(addIn);
             Assert.True(shutDown);
+        }
+
+        [Fact]
+        public void SelectedMailHasEachLinkMarkedInItsHostsColourAndIsSaved()
+        {
+            Load();
+            var mail = Select("<p><a href=\"http://good.example/page?x=1\">Good site</a> <a href=\"http://bad.example/x\">Bad link</a> <a href=\"http://new.example/\">New</a></p>");
+
+            Assert.Equal("<p><a href=\"http://good.example/page?x=1\"><font color=\"00ff00\"><b>Good site</b></font></a> "
+                + "<a href=\"http://bad.example/x\"><font color=\"ff0000\"><b>Bad link</b></font></a> "
+                + "<a href=\"http://new.example/\"><font color=\"00ff00\"><b>New</b></font></a></p>", mail.HTMLBody);
+            Assert.True(mail.Saved);
+        }
+
+        [Fact]
+        public void EachSelectionIsCheckedAfterAThreatAndARelativeHref()
+        {
+            Load();
+            var threat = Select("<p><a href=\"http://threat.example/win\">Prize</a></p>");
+            var relative = Select("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>");
+            var next = Select("<p><a href=\"http://good.example/\">Good</a></p>");
+
+            Assert.Equal("<p><a href=\"http://threat.example/win\"><font color=\"ffff0000\"><b>Prize</b></font></a></p>", threat.HTMLBody);
+            Assert.Equal("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>", relative.HTMLBody);
+            Assert.Equal("<p><a href=\"http://good.example/\"><font color=\"00ff00\"><b>Good</b></font></a></p>", next.HTMLBody);
+        }
+
+        [Fact]
+        public void WoTReplyParseScoresTheReplyItIsGiven()
+        {
+            var addIn = Load();
+            var mail = Select("<p><a href=\"http://new.example/\">New</a></p>");
+
+            Assert.Empty(MessageBoxesShownBy(() => addIn.WoTReplyParse("{\"new.example\": {\"target\": \"new.example\", \"blacklists\": {\"phishing\": 1}}}")));
+
+            Assert.Contains("<font color=\"ff0000\"><b>New</b></font>", mail.HTMLBody);
         }
     }
 }
