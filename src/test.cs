@@ -707,6 +707,7 @@ namespace Cynebex
     public void DisplayMembers(List<string> hrefTags)
         {
             string resultValue = hrefTags.Aggregate(string.Empty, (current, s) => current + s.ToString(CultureInfo.InvariantCulture) + "\r\n");
+            MessageBox.Show(resultValue);
         }
         
      private void ThisAddIn_Startup(object sender, System.EventArgs e)
