@@ -125,5 +125,15 @@ namespace Cynebex.Tests
 
             Assert.Contains("<font color=\"ff0000\"><b>New</b></font>", mail.HTMLBody);
         }
+
+        [Fact]
+        public void DisplayMembersShowsTheTagsOneALine()
+        {
+            var addIn = Load();
+
+            var shown = MessageBoxesShownBy(() => addIn.DisplayMembers(new List<string> { "http://good.example/", "http://bad.example/x" }));
+
+            Assert.Equal(new[] { "http://good.example/\r\nhttp://bad.example/x\r\n" }, shown);
+        }
     }
 }
