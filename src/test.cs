@@ -446,10 +446,10 @@ namespace Cynebex
 
                         bool lastvalue = categories.TryGetValue(categories.Count, out lastCategory);
 
-                        // Only the last pair in the dictionary survives these assignments, so the
-                        // category passed to SiteTrustAlgorithm is whichever key the dictionary
-                        // enumerates last.
-                        foreach (var element in categories)
+                        // Only the last pair enumerated survives these assignments; taking the
+                        // codes from the highest down leaves the lowest, the most severe group
+                        // (1xx), for SiteTrustAlgorithm.
+                        foreach (var element in categories.OrderByDescending(category => category.Key))
                         {
                             website.CategoriesTrust = element.Key;
                             website.CategoriesConfidence = element.Value;

@@ -106,11 +106,12 @@ namespace Cynebex.Tests
         public void EachSelectionIsCheckedAfterAThreatAndARelativeHref()
         {
             Load();
-            var threat = Select("<p><a href=\"http://threat.example/win\">Prize</a></p>");
+            var threat = Select("<p><a href=\"http://threat.example/win\">Prize</a> <a href=\"http://mixed.example/\">Mixed</a></p>");
             var relative = Select("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>");
             var next = Select("<p><a href=\"http://good.example/\">Good</a></p>");
 
-            Assert.Equal("<p><a href=\"http://threat.example/win\"><font color=\"ffff0000\"><b>Prize</b></font></a></p>", threat.HTMLBody);
+            Assert.Equal("<p><a href=\"http://threat.example/win\"><font color=\"ffff0000\"><b>Prize</b></font></a> "
+                + "<a href=\"http://mixed.example/\"><font color=\"ffff0000\"><b>Mixed</b></font></a></p>", threat.HTMLBody);
             Assert.Equal("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>", relative.HTMLBody);
             Assert.Equal("<p><a href=\"http://good.example/\"><font color=\"00ff00\"><b>Good</b></font></a></p>", next.HTMLBody);
         }
