@@ -590,10 +590,8 @@ namespace Cynebex
 
                         //security threat
                     case 101:
-                        // confidence and 100 are both int, so confidence / 100 is integer division
-                        // and is 0 for any confidence below 100; the subtraction only takes effect
-                        // at exactly 100 or above.
-                        CTI = CTI - (100 * (confidence / 100));
+                        // confidence / 100f is float division, so a confidence below 100 counts in part.
+                        CTI = CTI - (100 * (confidence / 100f));
 
                         fc = "ffff0000";
                         if (MessageBoxFlag)
@@ -606,7 +604,7 @@ namespace Cynebex
                        
                         break;
                     case 103:
-                        CTI = CTI - (100 * (confidence / 100));
+                        CTI = CTI - (100 * (confidence / 100f));
 
                         fc = "ffff0000";
                         if (MessageBoxFlag)
@@ -619,7 +617,7 @@ namespace Cynebex
                         
                         break;
                     case 205:
-                        CTI = CTI - (100 * (confidence / 100));
+                        CTI = CTI - (100 * (confidence / 100f));
 
                         fc = "ffff0000";
                         if (MessageBoxFlag)
@@ -631,10 +629,10 @@ namespace Cynebex
                         break;
 
                     case 206:
-                        CTI = CTI - (100 * (confidence / 100));
+                        CTI = CTI - (100 * (confidence / 100f));
                         break;
                     case 104:
-                        CTI = CTI - (100 * (confidence / 100));
+                        CTI = CTI - (100 * (confidence / 100f));
 
                         fc = "ffff0000";
                         if (MessageBoxFlag)
@@ -647,7 +645,7 @@ namespace Cynebex
                         
                         break;
                     case 105:
-                        CTI = CTI - (100 * (confidence / 100));
+                        CTI = CTI - (100 * (confidence / 100f));
 
                         fc = "ffff0000";
                         if (MessageBoxFlag)
@@ -662,33 +660,33 @@ namespace Cynebex
                         //warnings
                     case 204:
                     
-                        CTI = CTI - (50 * (confidence / 100));
+                        CTI = CTI - (50 * (confidence / 100f));
                     
                         break;
                     case 401:
-                        CTI = CTI - (25 * (confidence / 100));
+                        CTI = CTI - (25 * (confidence / 100f));
 
                         break;
                     case 203:
                     
-                        CTI = CTI - (50 * (confidence / 100));
+                        CTI = CTI - (50 * (confidence / 100f));
                    
                         break;
                     case 202:
-                        CTI = CTI - (50 * (confidence / 100));
+                        CTI = CTI - (50 * (confidence / 100f));
 
                         break;
                
                     case 303:
                     
-                        CTI = CTI - (25 * (confidence / 100));
+                        CTI = CTI - (25 * (confidence / 100f));
                     
                         break;
                    
                         //Safe
                     case 501:
                     
-                         CTI = CTI + (0 * (confidence / 100));
+                         CTI = CTI + (0 * (confidence / 100f));
                     
                         break;
               

@@ -105,7 +105,7 @@ namespace Cynebex.Tests
         [Fact]
         public void EachSelectionIsCheckedAfterAThreatAndARelativeHref()
         {
-            Load();
+            var addIn = Load();
             var threat = Select("<p><a href=\"http://threat.example/win\">Prize</a> <a href=\"http://mixed.example/\">Mixed</a></p>");
             var relative = Select("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>");
             var next = Select("<p><a href=\"http://good.example/\">Good</a></p>");
@@ -114,6 +114,8 @@ namespace Cynebex.Tests
                 + "<a href=\"http://mixed.example/\"><font color=\"ffff0000\"><b>Mixed</b></font></a></p>", threat.HTMLBody);
             Assert.Equal("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>", relative.HTMLBody);
             Assert.Equal("<p><a href=\"http://good.example/\"><font color=\"00ff00\"><b>Good</b></font></a></p>", next.HTMLBody);
+            // Each threat category takes off its confidence in full: 90 for threat.example, 80 for mixed.example.
+            Assert.Equal(-170, addIn.CTI, 3);
         }
 
         [Fact]
