@@ -418,9 +418,6 @@ namespace Cynebex
                      JObject secondJson = json[target].Value<JObject>();
 
 
-                    // The link scored and coloured below is the one whose host this entry is for.
-                    CurrentInnerHtml = InnerHtml[CurrentUrls.IndexOf(target)];
-
                     var targetProperty = secondJson["target"];
                     website.Target = targetProperty.ToString();   //name of the JSON in WOT
                     var trust = secondJson["0"];
@@ -487,7 +484,13 @@ namespace Cynebex
 
                     DebugParseJsonEnd ++;
 
-                    SiteTrustAlgorithm(website.CategoriesTrust, website.CategoriesConfidence);
+                    // Each link whose host this entry is for is scored and coloured; a text that two
+                    // such links share is coloured once.
+                    foreach (var inner in InnerHtml.Where((text, index) => CurrentUrls[index] == target).Distinct().ToList())
+                    {
+                        CurrentInnerHtml = inner;
+                        SiteTrustAlgorithm(website.CategoriesTrust, website.CategoriesConfidence);
+                    }
 
                 
                 }    // ends foreach

@@ -94,11 +94,12 @@ namespace Cynebex.Tests
         public void SelectedMailHasEachLinkMarkedInItsHostsColourAndIsSaved()
         {
             Load();
-            var mail = Select("<p><a href=\"http://good.example/page?x=1\">Good site</a> <a href=\"http://bad.example/x\">Bad link</a> <a href=\"http://new.example/\">New</a></p>");
+            var mail = Select("<p><a href=\"http://good.example/page?x=1\">Good site</a> <a href=\"http://bad.example/x\">Bad link</a> <a href=\"http://new.example/\">New</a> <a href=\"http://good.example/more\">More</a></p>");
 
             Assert.Equal("<p><a href=\"http://good.example/page?x=1\"><font color=\"00ff00\"><b>Good site</b></font></a> "
                 + "<a href=\"http://bad.example/x\"><font color=\"ff0000\"><b>Bad link</b></font></a> "
-                + "<a href=\"http://new.example/\"><font color=\"00ff00\"><b>New</b></font></a></p>", mail.HTMLBody);
+                + "<a href=\"http://new.example/\"><font color=\"00ff00\"><b>New</b></font></a> "
+                + "<a href=\"http://good.example/more\"><font color=\"00ff00\"><b>More</b></font></a></p>", mail.HTMLBody);
             Assert.True(mail.Saved);
         }
 
