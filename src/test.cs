@@ -532,9 +532,9 @@ namespace Cynebex
             }
 
             
-            // String Replace changes every occurrence of the link text in the body, not just this
-            // link.
-            _myMail = _myMail.Replace(xInner, CurrentInnerHtml);
+            // Only the link text standing whole between tags is replaced, not the same words
+            // inside other text or markup.
+            _myMail = _myMail.Replace(">" + xInner + "<", ">" + CurrentInnerHtml + "<");
             
             DebugColorTextEnd++;
 

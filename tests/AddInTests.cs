@@ -94,9 +94,9 @@ namespace Cynebex.Tests
         public void SelectedMailHasEachLinkMarkedInItsHostsColourAndIsSaved()
         {
             Load();
-            var mail = Select("<p><a href=\"http://good.example/page?x=1\">Good site</a> <a href=\"http://bad.example/x\">Bad link</a> <a href=\"http://new.example/\">New</a> <a href=\"http://good.example/more\">More</a></p>");
+            var mail = Select("<p>Bad links below. <a href=\"http://good.example/page?x=1\">Good site</a> <a href=\"http://bad.example/x\">Bad link</a> <a href=\"http://new.example/\">New</a> <a href=\"http://good.example/more\">More</a></p>");
 
-            Assert.Equal("<p><a href=\"http://good.example/page?x=1\"><font color=\"00ff00\"><b>Good site</b></font></a> "
+            Assert.Equal("<p>Bad links below. <a href=\"http://good.example/page?x=1\"><font color=\"00ff00\"><b>Good site</b></font></a> "
                 + "<a href=\"http://bad.example/x\"><font color=\"ff0000\"><b>Bad link</b></font></a> "
                 + "<a href=\"http://new.example/\"><font color=\"00ff00\"><b>New</b></font></a> "
                 + "<a href=\"http://good.example/more\"><font color=\"00ff00\"><b>More</b></font></a></p>", mail.HTMLBody);
@@ -115,7 +115,7 @@ namespace Cynebex.Tests
                 + "<a href=\"http://mixed.example/\"><font color=\"ffff0000\"><b>Mixed</b></font></a></p>", threat.HTMLBody);
             Assert.Equal("<p><a href=\"#top\">Top</a> <a href=\"http://good.example/\">Good</a></p>", relative.HTMLBody);
             Assert.Equal("<p><a href=\"http://good.example/\"><font color=\"00ff00\"><b>Good</b></font></a></p>", next.HTMLBody);
-            // Each threat category takes off its confidence in full: 90 for threat.example, 80 for mixed.example.
+            // A threat category takes off 100 times its confidence share: 90 for threat.example, 80 for mixed.example.
             Assert.Equal(-170, addIn.CTI, 3);
         }
 
