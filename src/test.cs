@@ -560,7 +560,7 @@ namespace Cynebex
                  
                  if (MessageBoxFlag)
                  {
-                     MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                     MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");
                      
                  }
 
@@ -599,7 +599,7 @@ namespace Cynebex
                         fc = "ffff0000";
                         if (MessageBoxFlag)
                         {
-                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                            MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");
 
 
                         }
@@ -612,7 +612,7 @@ namespace Cynebex
                         fc = "ffff0000";
                         if (MessageBoxFlag)
                         {
-                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                            MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");
 
 
                         }
@@ -625,7 +625,7 @@ namespace Cynebex
                         fc = "ffff0000";
                         if (MessageBoxFlag)
                         {
-                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");                           
+                            MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");                           
                         }
 
                         
@@ -640,7 +640,7 @@ namespace Cynebex
                         fc = "ffff0000";
                         if (MessageBoxFlag)
                         {
-                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                            MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");
 
 
                         }
@@ -653,7 +653,7 @@ namespace Cynebex
                         fc = "ffff0000";
                         if (MessageBoxFlag)
                         {
-                            MessageBox.Show(CurrentUrl + @"Has been blacklisted by Web of Trust\r\n");
+                            MessageBox.Show(CurrentUrl + " Has been blacklisted by Web of Trust\r\n");
 
 
                         }
