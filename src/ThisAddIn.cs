@@ -192,7 +192,6 @@ namespace Cynebex
                         parseerror.Add(err.ToString());
                     }
                 }
-                var linkcount = 0;
 
                 if (doc.DocumentNode.SelectNodes("//a[@href]").Count() != 0)
                 {
@@ -310,8 +309,6 @@ namespace Cynebex
                     // Changing the callback name changes the prefix length this relies on.
                     Jresults = result.Substring(8, result.Length - 9);
 
-                    JsonTextReader reader = new JsonTextReader(new StringReader(Jresults));
-
                     WoTReplyParse(Jresults);
                 }
             }
@@ -335,12 +332,8 @@ namespace Cynebex
             try
             {
                 List<string> ScrubbedJson = new List<string>();
-              
-                var list = new List<JToken>();
 
-               string json = jresults;
-
-                var parsedJson = JToken.Parse(json);
+                var parsedJson = JToken.Parse(jresults);
 
                 foreach (JToken j in parsedJson.Children())
                 {
@@ -349,7 +342,6 @@ namespace Cynebex
                     if (jProp != null)
                     {
                         ScrubbedJson.Add(j.ToString());          
-                        list.Add(j);
                     }
                 }
 
@@ -408,13 +400,9 @@ namespace Cynebex
 
                     //end
 
-                    var output = JsonConvert.SerializeObject(scanMe);
-
                     JObject json = JObject.Parse(scanMe);
                   
 
-                    JToken first = json.First;
-                  
                      JObject secondJson = json[target].Value<JObject>();
 
 
@@ -431,8 +419,6 @@ namespace Cynebex
                         website.TrustConfidence = Convert.ToInt32(thirdArray);
                     }
 
-                     var lastCategory = 0;
-
                      // The whole property text is searched, so a host or target containing the
                      // word "categories" also sets CT even when the entry has no such field;
                      // secondJson["categories"] would then be null and ToString throws.
@@ -440,8 +426,6 @@ namespace Cynebex
                     {
                         CT = true;
                         categories = JsonConvert.DeserializeObject<Dictionary<int, int>>(secondJson["categories"].ToString());
-
-                        bool lastvalue = categories.TryGetValue(categories.Count, out lastCategory);
 
                         // Only the last pair enumerated survives these assignments; taking the
                         // codes from the highest down leaves the lowest, the most severe group
@@ -466,8 +450,6 @@ namespace Cynebex
                         website.Blacklists = blacklist;
                         keys = new string[blacklist.Count];
                         values = new int[blacklist.Count];
-
-                        bool lastvalue = website.Bl != null && blacklist.TryGetValue(website.Bl, out lastCategory);
 
                         foreach (var element in blacklist)
                         {
@@ -549,8 +531,6 @@ namespace Cynebex
 
              DebugSiteTrustAlgorithmStart ++;
       
-             bool rbResult = false;
-
              // A blacklist hit returns before the category scoring, so blacklisted hosts are never
              // scored by category.
              if (BL)
