@@ -413,10 +413,8 @@ namespace Cynebex
                     {
                         // The "0" entry is an array of trust then confidence; both are expected in
                         // the 0 to 100 range used by SiteTrustAlgorithm.
-                        var secondArray = trust[0];
-                        var thirdArray = trust[1];
-                        website.Trust = Convert.ToInt32(secondArray);  // WebSite.Trust
-                        website.TrustConfidence = Convert.ToInt32(thirdArray);
+                        website.Trust = Convert.ToInt32(trust[0]);
+                        website.TrustConfidence = Convert.ToInt32(trust[1]);
                     }
 
                      // The whole property text is searched, so a host or target containing the
